@@ -91,7 +91,7 @@ public class BossFight : MonoBehaviour
         yield return new WaitForSeconds(1);
         // Above 150 HP the left throw is a projectile; from 150 down the hand is gone, so a slime
         // appears at MinusHandAttack instead.
-        if (Hpboss >= 150)
+        if (Hpboss > 150)
         {
             Instantiate(ProdgectaileLeft1, ProjectileAttackLeft.transform.position, Quaternion.identity);
         }

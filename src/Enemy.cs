@@ -46,8 +46,8 @@ public class Enemy : MonoBehaviour
         }
     }
     /// <summary>
-    /// Every ShieldTaime seconds blocks for 2 seconds; it also schedules the next cycle
-    /// immediately, so cycles overlap with the UseShield restart from Update.
+    /// Every ShieldTaime seconds blocks for 2 seconds; the next cycle is started by Update on
+    /// UseShield, which also brings the walk back at HitSpeed.
     /// </summary>
     IEnumerator SkeletoneShield()
     {
@@ -55,7 +55,6 @@ public class Enemy : MonoBehaviour
         yield return new WaitForSeconds(ShieldTaime);
         speed = 0;
         Debug.Log("It_Work");
-        StartCoroutine(SkeletoneShield());
         anim.SetInteger("anim", 3);
         Block = true;
         yield return new WaitForSeconds(2);
