@@ -51,7 +51,7 @@ public static class DemoScene
                 field.SetValue(script, type == typeof(GameObject) ? wired : type == typeof(Transform) ? wired.transform : wired.AddComponent(type));
             }
         }
-        foreach (var shownLater in new[] { "Player.Die", "Player.Panel", "Player.Lose", "Boss.CompliteGame", "Boss.Win", "Boss.Explosion", "Boss.Boom", "Boss.Boom1", "Boss.Faitality", "Timer.WinSound", "LoseZone.Lose", "LoseZone.Panel" })
+        foreach (var shownLater in new[] { "Player.Die", "Player.Panel", "Player.Lose", "Boss.Win", "Boss.Explosion", "Boss.Boom", "Boss.Boom1", "Boss.Faitality", "Timer.WinSound", "LoseZone.Lose", "LoseZone.Panel" })
         {
             scene[shownLater].SetActive(false);
         }
@@ -92,6 +92,8 @@ public static class DemoScene
         minion.dir = new Vector2(-1, 0);
         minion.Growupenemy = true;
         minion.UpTaime = 2;
+        minion.Dasher = true;
+        minion.Dashportalend.transform.position = new Vector2(-5, 0);
 
         var timer = scene["Timer"].GetComponent<LevelConplete>();
         timer.TimeComplete = 60;

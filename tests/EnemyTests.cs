@@ -121,9 +121,6 @@ public class EnemyTests : SceneTest
     [Fact]
     public void DasherMovesToThePortalEndAndLeavesARasvarot()
     {
-        var minion = Script<Boss>("Minion");
-        minion.Growupenemy = false;
-        minion.Dasher = true;
         scene["Minion.Dashportalend"].transform.position = new Vector2(-3, 2);
         Host.Step();
         Run(4.98f);

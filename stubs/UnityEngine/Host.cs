@@ -101,8 +101,7 @@ namespace UnityEngine
         {
             if (owner.Live && routine.MoveNext() && owner.Live)
             {
-                var wait = routine.Current as WaitForSeconds;
-                routines.Add((owner, routine, Now + (wait == null ? FrameTime : wait.seconds)));
+                routines.Add((owner, routine, Now + ((WaitForSeconds)routine.Current).seconds));
             }
         }
 
