@@ -80,9 +80,9 @@ while ((line = Console.ReadLine()) != null)
     {
         Frames(seconds);
     }
-    else if (words[0] == "show" && words.Length == 2 && Named(words[1]) != null)
+    else if (words[0] == "show" && words.Length == 2 && Named(words[1]) is GameObject shown)
     {
-        Console.WriteLine(Show(Named(words[1])));
+        Console.WriteLine(Show(shown));
     }
     else if (words.Length == 1 && words[0].All(c => char.IsUpper(c) && Enum.IsDefined(typeof(KeyCode), c.ToString())))
     {
@@ -92,14 +92,14 @@ while ((line = Console.ReadLine()) != null)
         keys.ForEach(Host.Release);
         Frames(Host.FrameTime);
     }
-    else if (words.Length >= 2 && words.Length <= 3 && Named(words[0]) != null)
+    else if (words.Length >= 2 && words.Length <= 3 && Named(words[0]) is GameObject target)
     {
         object argument = null;
         if (words.Length == 3)
         {
-            argument = int.TryParse(words[2], out int number) ? number : Named(words[2]) != null ? Named(words[2]).GetComponent<Collider2D>() : words[2];
+            argument = int.TryParse(words[2], out int number) ? number : Named(words[2]) is GameObject other ? other.GetComponent<Collider2D>() : words[2];
         }
-        Named(words[0]).SendMessage(words[1], argument);
+        target.SendMessage(words[1], argument);
         ReportLoads();
     }
     else
