@@ -43,6 +43,7 @@ public class BossFight : MonoBehaviour
     private float minX;
     private float maxXX;
     private float minXX;
+    private bool phase2Started;
     public AudioSource SpamSound;
     public AudioSource Roar;
     public AudioSource Roar2;
@@ -197,14 +198,15 @@ public class BossFight : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Checked every frame, so while Hpboss <= 150 a new Phase2 coroutine is started on each
-        // frame.
-        if (Hpboss <= 150)
+        // Checked every frame, but Phase2 is started once: a later start would touch the removed
+        // Boom.
+        if (Hpboss <= 150 && phase2Started == false)
         {
+            phase2Started = true;
             StartCoroutine(Phase2());
         }
         slider.value = Mathf.Round(Hpboss);
-        // Likewise Win2 starts once per frame while Hpboss <= 0 until the object is disabled.
+        // Win2 starts once per frame while Hpboss <= 0 until the object is disabled.
         if (Hpboss <= 0)
         {
             StartCoroutine(Win2());

@@ -74,9 +74,18 @@ public class Enemy : MonoBehaviour
         if (Dead == false)
         {
             yield return new WaitForSeconds(3);
+            // A Mage killed during a wait neither stops to aim nor shoots.
+            if (Dead == true)
+            {
+                yield break;
+            }
             speed = 0;
             anim.SetInteger("anim", 2);
             yield return new WaitForSeconds(1);
+            if (Dead == true)
+            {
+                yield break;
+            }
             // Setting Shout lets Update restore HitSpeed and schedule the next shot.
             Shout = true;
             Instantiate(Bullet, Shoutpoint.position, Quaternion.identity);

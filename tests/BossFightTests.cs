@@ -102,6 +102,8 @@ public class BossFightTests : SceneTest
         Host.Step();
         Assert.False(Active("Boss.Hand"));
         Assert.True(scene["Boss.Boom"].destroyed);
+        Host.Step();
+        Assert.Equal(boss.Hpboss, Script<Slider>("Boss.slider").value);
     }
 
     [Fact]

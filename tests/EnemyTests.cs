@@ -75,6 +75,23 @@ public class EnemyTests : SceneTest
     }
 
     [Fact]
+    public void MageKilledWhileWaitingNeitherAimsNorShoots()
+    {
+        // Killed during the 3 s wait, then during the 1 s wait before the shot.
+        foreach (var killedAt in new[] { 2.5f, 3.5f })
+        {
+            scene = DemoScene.Build();
+            Script<Enemy>("Mage").destroyTime = 5;
+            Host.Step();
+            Run(killedAt);
+            Touch("Mage", "OnTriggerEnter2D", "Player.Left_Attack");
+            Run(2);
+            Assert.Equal(1, Script<Animator>("Mage").parameters["anim"]);
+            Assert.Null(GameObject.Find("Mage.Bullet(Clone)"));
+        }
+    }
+
+    [Fact]
     public void MinionRisesWalksAndStopsWhileTouchingThePlayer()
     {
         var minion = Script<Boss>("Minion");

@@ -64,10 +64,15 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Deactivating stops the coroutines of the object's behaviours for good.
+        /// Deactivating stops the coroutines of the object's behaviours for good; a destroyed
+        /// object throws, as in the engine.
         /// </summary>
         public void SetActive(bool value)
         {
+            if (destroyed)
+            {
+                throw new InvalidOperationException("The object " + name + " has been destroyed but you are still trying to access it.");
+            }
             activeSelf = value;
             if (!value)
             {
