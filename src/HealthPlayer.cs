@@ -37,7 +37,7 @@ public class HealthPlayer : MonoBehaviour
         Right_Attack.SetActive(true);
         Left_Attack_Zone.SetActive(false);
         Left_Attack.SetActive(false);
-        Stamina_minus2();
+        Stamina_minus50();
     }
     public void Left3()
     {
@@ -46,14 +46,14 @@ public class HealthPlayer : MonoBehaviour
         Left_Attack.SetActive(true);
         Right_Attack.SetActive(false);
         Right_Attack_Zone.SetActive(false);
-        Stamina_minus2();
+        Stamina_minus50();
     }
     public void Right2()
     {
         Right_Attack.SetActive(true);
         Left_Attack_Zone.SetActive(false);
         Left_Attack.SetActive(false);
-        Stamina_minus3();
+        Stamina_minus30();
     }
     public void Left2()
     {
@@ -62,14 +62,14 @@ public class HealthPlayer : MonoBehaviour
         Left_Attack.SetActive(true);
         Right_Attack.SetActive(false);
         Right_Attack_Zone.SetActive(false);
-        Stamina_minus3();
+        Stamina_minus30();
     }
     public void Right()
     {
         Right_Attack.SetActive(true);
         Left_Attack_Zone.SetActive(false);
         Left_Attack.SetActive(false);
-        Stamina_minus();
+        Stamina_minus20();
     }
     public void Left()
     {
@@ -78,7 +78,7 @@ public class HealthPlayer : MonoBehaviour
         Left_Attack.SetActive(true);
         Right_Attack.SetActive(false);
         Right_Attack_Zone.SetActive(false);
-        Stamina_minus();
+        Stamina_minus20();
     }
     /// <summary>
     /// Three-second pause so the lose screen shows before returning to scene 0.
@@ -132,17 +132,17 @@ public class HealthPlayer : MonoBehaviour
     {
     }
 
-    private void Stamina_minus3()
+    private void Stamina_minus30()
     {
         Stamina = Stamina - 30;
 
     }
-    private void Stamina_minus2()
+    private void Stamina_minus50()
     {
         Stamina = Stamina - 50;
 
     }
-    private void Stamina_minus()
+    private void Stamina_minus20()
     {
         Stamina = Stamina - 20;
 
@@ -192,7 +192,7 @@ public class HealthPlayer : MonoBehaviour
             Right_Attack.SetActive(true);
             Left_Attack_Zone.SetActive(false);
             Left_Attack.SetActive(false);
-            Stamina_minus();
+            Stamina_minus20();
 
         }
         if (Input.GetKeyUp(KeyCode.Z))
@@ -202,7 +202,7 @@ public class HealthPlayer : MonoBehaviour
             Left_Attack.SetActive(true);
             Right_Attack.SetActive(false);
             Right_Attack_Zone.SetActive(false);
-            Stamina_minus();
+            Stamina_minus20();
         }
         if (Input.GetKeyUp(KeyCode.W))
         {
@@ -211,14 +211,14 @@ public class HealthPlayer : MonoBehaviour
             Left_Attack.SetActive(true);
             Right_Attack.SetActive(false);
             Right_Attack_Zone.SetActive(false);
-            Stamina_minus3();
+            Stamina_minus30();
         }
         if (Input.GetKeyUp(KeyCode.S))
         {
             Right_Attack.SetActive(true);
             Left_Attack_Zone.SetActive(false);
             Left_Attack.SetActive(false);
-            Stamina_minus3();
+            Stamina_minus30();
         }
         if (Input.GetKeyUp(KeyCode.F))
         {
@@ -227,14 +227,14 @@ public class HealthPlayer : MonoBehaviour
             Left_Attack.SetActive(true);
             Right_Attack.SetActive(false);
             Right_Attack_Zone.SetActive(false);
-            Stamina_minus2();
+            Stamina_minus50();
         }
         if (Input.GetKeyUp(KeyCode.R))
         {
             Right_Attack.SetActive(true);
             Left_Attack_Zone.SetActive(false);
             Left_Attack.SetActive(false);
-            Stamina_minus2();
+            Stamina_minus50();
         }
         if (Input.GetKeyUp(KeyCode.Q))
         {
@@ -243,14 +243,14 @@ public class HealthPlayer : MonoBehaviour
             Left_Attack.SetActive(true);
             Right_Attack.SetActive(false);
             Right_Attack_Zone.SetActive(false);
-            Stamina_minus3();
+            Stamina_minus30();
         }
         if (Input.GetKeyUp(KeyCode.E))
         {
             Right_Attack.SetActive(true);
             Left_Attack_Zone.SetActive(false);
             Left_Attack.SetActive(false);
-            Stamina_minus3();
+            Stamina_minus30();
         }
         if (Input.GetKeyUp(KeyCode.A))
         {
@@ -259,14 +259,14 @@ public class HealthPlayer : MonoBehaviour
             Left_Attack.SetActive(true);
             Right_Attack.SetActive(false);
             Right_Attack_Zone.SetActive(false);
-            Stamina_minus();
+            Stamina_minus20();
         }
         if (Input.GetKeyUp(KeyCode.D))
         {
             Right_Attack.SetActive(true);
             Left_Attack_Zone.SetActive(false);
             Left_Attack.SetActive(false);
-            Stamina_minus();
+            Stamina_minus20();
 
         }
     }
