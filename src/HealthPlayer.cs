@@ -178,7 +178,7 @@ public class HealthPlayer : MonoBehaviour
         // 100 → 100 → 101.
         if (Stamina >= 100)
         {
-            Stamina = Stamina - 1;
+            Stamina = Stamina - minus1;
             Stamina = 100;
 
 
