@@ -39,10 +39,10 @@ public class BossFight : MonoBehaviour
     public GameObject Explosion;
     public GameObject Hand;
     public int Phase2Taime;
-    private float maxX;
-    private float minX;
-    private float maxXX;
-    private float minXX;
+    private float maxXLeft;
+    private float minXLeft;
+    private float maxXRight;
+    private float minXRight;
     private bool phase2Started;
     public AudioSource SpamSound;
     public AudioSource Roar;
@@ -109,10 +109,10 @@ public class BossFight : MonoBehaviour
 
         // Spawn x is random inside the width of the area object, using its localScale.x as the
         // width (see Start).
-        Vector2 spawnPos2 = new Vector2(Random.Range(minX, maxX), SpamAttack2Left.position.y);
-        Instantiate(Slime_left, spawnPos2, Quaternion.identity);
-        Vector2 spawnPos1 = new Vector2(Random.Range(minXX, maxXX), SpamAttack2Right.position.y);
-        Instantiate(Slime_right, spawnPos1, Quaternion.identity);
+        Vector2 spawnPosLeft = new Vector2(Random.Range(minXLeft, maxXLeft), SpamAttack2Left.position.y);
+        Instantiate(Slime_left, spawnPosLeft, Quaternion.identity);
+        Vector2 spawnPosRight = new Vector2(Random.Range(minXRight, maxXRight), SpamAttack2Right.position.y);
+        Instantiate(Slime_right, spawnPosRight, Quaternion.identity);
         Roar2.Play();
         anim.SetInteger("anim", 2);
         yield return new WaitForSeconds(1);
@@ -183,10 +183,10 @@ public class BossFight : MonoBehaviour
     {
         // Bounds are centre ± half of localScale.x, e.g. x = 4, scale 2 gives a range of 3..5; a
         // parented or rotated area would not match this.
-        maxXX = SpamAttack2Right.position.x + SpamAttack2Right.localScale.x / 2;
-        minXX = SpamAttack2Right.position.x - SpamAttack2Right.localScale.x / 2;
-        maxX = SpamAttack2Left.position.x + SpamAttack2Left.localScale.x / 2;
-        minX = SpamAttack2Left.position.x - SpamAttack2Left.localScale.x / 2;
+        maxXRight = SpamAttack2Right.position.x + SpamAttack2Right.localScale.x / 2;
+        minXRight = SpamAttack2Right.position.x - SpamAttack2Right.localScale.x / 2;
+        maxXLeft = SpamAttack2Left.position.x + SpamAttack2Left.localScale.x / 2;
+        minXLeft = SpamAttack2Left.position.x - SpamAttack2Left.localScale.x / 2;
         anim = GetComponent<Animator>();
         CompliteGame.SetActive(false);
         SaveZone.SetActive(false);
